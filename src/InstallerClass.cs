@@ -64,6 +64,18 @@ namespace InstallerDLL
             string sappfolderSL = Context.Parameters["DP_TargetDir"].ToString();
             UnRegisterDShowDllsSL(sappfolderSL);
         } 
+
+        /// <summary>
+        /// Uninstall then executes this code
+        /// </summary>
+        /// <param name="savedState"></param>
+        public override void Uninstall(System.Collections.IDictionary savedState)
+        {
+            base.Uninstall(savedState);
+
+            string sappfolderSL = Context.Parameters["DP_TargetDir"].ToString();
+            UnRegisterDShowDllsSL(sappfolderSL);
+        }
         #endregion
     }
 }

@@ -9,7 +9,7 @@ using Xunit;
 namespace InstallerDLL
 {
     /// <summary>
-    /// Drives InstallerClass as the Windows Installer does, against stubs/regsvr32.exe.
+    /// Drives InstallerClass as the Windows Installer does, with stubs/regsvr32.exe.
     /// </summary>
     public class InstallerClassTests : IDisposable
     {
@@ -42,7 +42,7 @@ namespace InstallerDLL
         }
 
         /// <summary>
-        /// regsvr32 is not waited on, so the mark is polled for, within a bound.
+        /// regsvr32 is not waited on, so the mark is polled for.
         /// </summary>
         private static bool Eventually(Func<bool> condition)
         {
@@ -67,6 +67,14 @@ namespace InstallerDLL
         {
             File.WriteAllBytes(_mark, new byte[0]);
             Installed(_folder).Rollback(_savedState);
+            Assert.True(Eventually(() => !File.Exists(_mark)));
+        }
+
+        [Fact]
+        public void UninstallUnregistersTheFilter()
+        {
+            File.WriteAllBytes(_mark, new byte[0]);
+            Installed(_folder).Uninstall(_savedState);
             Assert.True(Eventually(() => !File.Exists(_mark)));
         }
 
