@@ -15,10 +15,8 @@ namespace InstallerDLL {
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose( bool disposing ) {
 
-            #region "	components	"
             if( disposing && components != null )
                 components.Dispose();
-            #endregion
 
             base.Dispose( disposing );
 
@@ -33,9 +31,7 @@ namespace InstallerDLL {
         /// </summary>
         private void InitializeComponent() {
 
-            #region	"	components	"
             components = new global::System.ComponentModel.Container();
-            #endregion
 
         }
 		#endregion
