@@ -49,8 +49,7 @@ namespace InstallerDLL
 
             // DP_TargetDir must be supplied as a custom action parameter. If it is absent, the
             // indexer returns null and ToString throws.
-            string sappfolderSL = Context.Parameters["DP_TargetDir"].ToString();
-            RegisterDShowDllsSL(sappfolderSL);
+            RegisterDShowDllsSL(Context.Parameters["DP_TargetDir"].ToString());
         }
 
         /// <summary>
@@ -61,8 +60,7 @@ namespace InstallerDLL
         {
             base.Rollback(savedState);
 
-            string sappfolderSL = Context.Parameters["DP_TargetDir"].ToString();
-            UnRegisterDShowDllsSL(sappfolderSL);
+            UnRegisterDShowDllsSL(Context.Parameters["DP_TargetDir"].ToString());
         } 
 
         /// <summary>
@@ -73,8 +71,7 @@ namespace InstallerDLL
         {
             base.Uninstall(savedState);
 
-            string sappfolderSL = Context.Parameters["DP_TargetDir"].ToString();
-            UnRegisterDShowDllsSL(sappfolderSL);
+            UnRegisterDShowDllsSL(Context.Parameters["DP_TargetDir"].ToString());
         }
         #endregion
     }
